@@ -141,6 +141,8 @@ namespace AnvizT50Connector.Tests
             Assert.Equal(1, newRecord["dwInOutMode"]);
 
             Assert.Equal(2, connector.GetGeneralLogData(false, DateTime.MinValue, DateTime.MaxValue).Rows.Count);
+            Assert.False(connector.ClearLog(true, new DateTime(2026, 12, 10, 8, 30, 0), DateTime.MaxValue));
+            Assert.Equal(2, connector.GetGeneralLogData(false, DateTime.MinValue, DateTime.MaxValue).Rows.Count);
             Assert.True(connector.ClearLog(false, DateTime.MinValue, DateTime.MaxValue));
             Assert.Empty(connector.GetGeneralLogData(false, DateTime.MinValue, DateTime.MaxValue).Rows);
         }

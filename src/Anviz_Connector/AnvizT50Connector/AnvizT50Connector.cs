@@ -214,6 +214,8 @@ namespace AnvizT50Connector
         {           
             try
             {
+                if (byPeriod)
+                    throw (new Exception());
                 return _anvizDevice.EraseAllRecords();
             }
             catch
