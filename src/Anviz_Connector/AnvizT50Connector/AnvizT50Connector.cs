@@ -126,7 +126,6 @@ namespace AnvizT50Connector
                 string name = dr["name"].ToString();
                 string password =dr["password"].ToString();
                 bool accessPerm = AnvizT50Wrapper.GetBoolean(dr["accessPerm"].ToString());
-                string permPeriodID =dr["accessPerm"].ToString();
                
                 userInfoTable.Rows.Add(new object[] {staffID,
                                                      name,
