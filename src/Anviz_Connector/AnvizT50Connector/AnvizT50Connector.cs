@@ -270,14 +270,14 @@ namespace AnvizT50Connector
         {
             try
             {                
-               AnvizT50Wrapper.Figer m = AnvizT50Wrapper.Figer.Main;
+               AnvizT50Wrapper.Figer finger = AnvizT50Wrapper.Figer.Main;
                
                 if (dwBackupNumber == 0)
-                    m = AnvizT50Wrapper.Figer.Main;
+                    finger = AnvizT50Wrapper.Figer.Main;
                 else
-                    m = AnvizT50Wrapper.Figer.Backup;
+                    finger = AnvizT50Wrapper.Figer.Backup;
 
-               return _anvizDevice.SetTemplateFinger(dwEnrollNumber, m, templateBytes);
+               return _anvizDevice.SetTemplateFinger(dwEnrollNumber, finger, templateBytes);
             }
             catch
             {
