@@ -558,7 +558,7 @@ namespace AnvizT50Connector
                 _lastError = LastError.GIGATMS_GETGENLOG;
                 _lastErrorString = GetStringFromLastError();
                 ErrorConnectingDevice(this, new DeviceConnErrorEventArgs(_idDevice, _name, _ip, DateTime.Now, _lastErrorString));
-                return AccessUtils.AccessUtils.GenerateGeneralLogTable(); ;
+                return AccessUtils.AccessUtils.GenerateGeneralLogTable();
             }
         }
 
