@@ -449,13 +449,7 @@ namespace AnvizT50Connector
 
             try
             {
-                String StartTime1 = ConvertTimeToString(startTime1);
-                String StopTime1 = ConvertTimeToString(stopTime1);
-                String StartTime2 = ConvertTimeToString(startTime2);
-                String StopTime2 = ConvertTimeToString(stopTime2);
-                String StartTime3 = ConvertTimeToString(startTime3);
-                String StopTime3 = ConvertTimeToString(stopTime3);
-                return _anvizDevice.SetAccessPeriodOfTime(StartTime1, StopTime1, StartTime2, StopTime2, StartTime3, StopTime3);                
+                return _anvizDevice.SetAccessPeriodOfTime(ConvertTimeToString(startTime1), ConvertTimeToString(stopTime1), ConvertTimeToString(startTime2), ConvertTimeToString(stopTime2), ConvertTimeToString(startTime3), ConvertTimeToString(stopTime3));                
             }
             catch
             {
