@@ -402,9 +402,7 @@ namespace AnvizT50Connector
         {
             try
             {
-                int iRetVal = -1;
-                
-                return iRetVal;
+                return -1;
             }
             catch
             {
@@ -900,7 +898,6 @@ namespace AnvizT50Connector
         
         public override int GetDeviceStatus(int dwInfo)
         {                        
-            int iRetVal = -1;
             try
             {
                 throw (new Exception());               
@@ -910,7 +907,7 @@ namespace AnvizT50Connector
                 _lastError = LastError.ANVIZT50_DEVSTATUS;
                 _lastErrorString = GetStringFromLastError();
                 ErrorConnectingDevice(this, new DeviceConnErrorEventArgs(_idDevice, _name, _ip, DateTime.Now, _lastErrorString));
-                return iRetVal;
+                return -1;
             }
         }
         
